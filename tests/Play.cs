@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -35,4 +37,5 @@ public abstract class Play : IDisposable
 
     protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
     protected static bool Active(string name) { return GameObject.Find(name); }
+    protected static int Count(string name) { return SceneManager.GetActiveScene().GetRootGameObjects().Count(g => g.name == name && g.activeSelf); }
 }
