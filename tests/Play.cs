@@ -20,7 +20,11 @@ public abstract class Play : IDisposable
         Restart();
     }
 
-    public void Dispose() { Console.SetOut(console); }
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        Assert.DoesNotContain("exception:", Printed);
+    }
 
     /// <summary>A new start of the player; the game's statics outlive it, as in one process, so they start over here.</summary>
     protected static void Restart()
