@@ -17,6 +17,7 @@ public class AdManager : MonoBehaviour
 
     void Start()
     {
+        InitialiseAd();
     }
 
     void InitialiseAd()

@@ -65,7 +65,7 @@ public class EndTests : Match
         Assert.Contains("sound: target complete", Printed);
         Assert.False(Active("HUD") || Active("Ball") || Active("Player"));
         Assert.Equal("0", Text("ballBonus"));
-        Assert.True(Active("gameFinishScreen_1") || Active("anotherChance"));
+        Assert.True(Active("anotherChance"));
     }
 
     [Fact]
@@ -93,6 +93,6 @@ public class EndTests : Match
         Assert.Equal("200", Text("sessionScoreL3"));
         Assert.Equal("300", Text("totalScoreL3"));
         Assert.Equal(300, PlayerPrefs.GetInt("bestScore3"));
-        Assert.True(Active("gameFinishScreen_2") || Active("anotherChance"));
+        Assert.True(Active("anotherChance"));
     }
 }

@@ -5,7 +5,8 @@ public abstract class Match : Play
 {
     protected static GameManager Game { get { return Find<GameManager>("_GameManager"); } }
     protected static PlayerManager Kicker { get { return Find<PlayerManager>("PlayerManager"); } }
-    protected static string Text(string label) { return Find<UILabel>(label).text; }
+    /// <summary>The text of GameManager's label field, shown or not.</summary>
+    protected static string Text(string label) { return ((UILabel)typeof(GameManager).GetField(label).GetValue(Game)).text; }
 
     protected static void Start(int level)
     {
