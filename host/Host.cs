@@ -65,7 +65,8 @@ public static class Host
         GameObject go = GameObject.Find(name);
         if (!go) { Console.WriteLine("no active object " + name); return; }
         UIEventListener listener = go.GetComponent<UIEventListener>();
-        if (listener && listener.onClick != null) listener.onClick(go);
+        try { if (listener && listener.onClick != null) listener.onClick(go); }
+        catch (Exception e) { Engine.Report(e); }
         Engine.Frame();
     }
 

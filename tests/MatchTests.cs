@@ -21,6 +21,7 @@ public class MatchTests : Match
         Assert.Equal(clock, Text("timeGUI"));
         Assert.Equal(session, Text("sessionGUI"));
         Assert.Equal("0", Text("scoreGUI"));
+        Assert.Equal("7.3 m", Text("distanceGUI"));
         Assert.True(Active("ball1") && Active("ball2") && Active("ball3"));
         Host.Wait(1.6f);
         Assert.NotEqual(clock, Text("timeGUI"));

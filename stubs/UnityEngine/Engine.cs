@@ -123,7 +123,8 @@ namespace UnityEngine
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToArray()) Send(b, message, arg);
         }
 
-        static void Report(Exception e)
+        /// <summary>Prints an exception the game threw, as Unity's log would, and goes on.</summary>
+        public static void Report(Exception e)
         {
             string where = (e.StackTrace ?? "").Split('\n')[0].Trim();
             Console.WriteLine("exception: " + e.GetType().Name + ": " + e.Message + " " + where);
