@@ -43,8 +43,10 @@ public class ScreenTests : Match
         Assert.False(Active("quitScreen"));
         Assert.Equal(1f, Time.timeScale);
         Host.Click("quitButton");
+        Assert.Equal(0f, Time.timeScale);
         Host.Click("quitYesButton");
         Assert.Contains("scene 1", Printed);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]

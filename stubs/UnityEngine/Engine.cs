@@ -353,8 +353,8 @@ namespace UnityEngine
     }
 
     public enum KeyCode { Space, Escape }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, OSXPlayer, Android }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
+    public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, OSXPlayer }
 
     public struct Touch
     {

@@ -14,7 +14,7 @@ namespace UnityEngine
         internal string _name;
         internal bool _destroyed;
 
-        public virtual string name { get { return _name; } set { _name = value; } }
+        public virtual string name { get { return _name; } }
 
         static bool Dead(Object o) { return ReferenceEquals(o, null) || o._destroyed; }
         public static bool operator ==(Object a, Object b) { return Dead(a) || Dead(b) ? Dead(a) && Dead(b) : ReferenceEquals(a, b); }
@@ -85,7 +85,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return _go; } }
         public Transform transform { get { return _go.transform; } }
         public string tag { get { return _go.tag; } }
-        public override string name { get { return _go.name; } set { _go.name = value; } }
+        public override string name { get { return _go.name; } }
         public T GetComponent<T>() { return _go.GetComponent<T>(); }
     }
 
