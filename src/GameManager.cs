@@ -554,6 +554,7 @@ public class GameManager : MonoBehaviour
     {
         // Restores the start-of-match state for a second attempt; score and session count carry
         // over.
+        StopAllCoroutines();
         isSessionOver = false;
         ballCount = 3;
         StartCoroutine(FirstAnimationController(LevelManager.startTime));

@@ -35,6 +35,20 @@ public class AfterMatchTests : Match
     }
 
     [Fact]
+    public void AfterTheClockRunsOutWithABallWaitingTheNextGoalCountsOnce()
+    {
+        Start(3);
+        Host.Wait(36f);
+        Assert.True(Active("anotherChance"));
+        Host.Click("watchVideo");
+        Host.Wait(1.5f);
+        int score = int.Parse(Text("scoreGUI"));
+        Kick(wait: 4f);
+        Assert.Equal(score + 100, int.Parse(Text("scoreGUI")));
+        Assert.Equal("X1", Text("comboGUI"));
+    }
+
+    [Fact]
     public void TheFullVersionOfferIsDeclinedByTheStoreAndCanBeSkipped()
     {
         Lose();
