@@ -11,6 +11,7 @@ public static class Scenes
         Engine.Scenes[1] = Menu;
         Engine.Scenes[2] = Game;
         Engine.Scenes[3] = DevTools;
+        Engine.Scenes[4] = AnimationPanel;
     }
 
     static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0, float z = 0, bool active = true)
@@ -341,8 +342,6 @@ public static class Scenes
 
     static void DevTools()
     {
-        Obj("test").AddComponent<test>().playerPrefab = PlayerPrefab();
-
         GameObject projectile = Obj("projectile");
         projectile.AddComponent<Rigidbody>().isKinematic = true;
         projectile.AddComponent<SphereCollider>().radius = 0.2f;
@@ -359,5 +358,10 @@ public static class Scenes
         for (int i = 1; i <= 5; i++) bar.spritelist.Add(Sprite("sprite" + i, power.transform, "power" + i, false).transform);
         bar.MAXPOWER = 5;
         bar.delaytime = 0.1f;
+    }
+
+    static void AnimationPanel()
+    {
+        Obj("test").AddComponent<test>().playerPrefab = PlayerPrefab();
     }
 }

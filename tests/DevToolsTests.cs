@@ -7,7 +7,7 @@ public class DevToolsTests : Play
     [Fact]
     public void AnimationPanelSpawnsPlayersAndPlaysClipsOnTheNewest()
     {
-        Host.Load(3);
+        Host.Load(4);
         Host.Mouse(150, 55, 0.1f);
         Transform first = Find<test>("test").player;
         Assert.True(first.GetComponent<Animation>().IsPlaying("PutTheBallDown"));
@@ -25,7 +25,6 @@ public class DevToolsTests : Play
     public void ProjectileSpeedsUpLaunchesAtFortyFiveDegreesThroughTheTriggerAndResets()
     {
         Host.Load(3);
-        Host.Mouse(150, 55, 0.1f);
         Host.Mouse(150, 225, 0.1f);
         Assert.Equal("Speed : 2", Find<GUIText>("speed").text);
         Host.Mouse(800, 800, 0.1f);
