@@ -5,6 +5,8 @@ using UnityEngine;
 public class CameraManager : MonoBehaviour
 {
 
+	IEnumerator moveThisCamera;
+
 	public CameraManager ()
 	{
 	}
@@ -15,14 +17,15 @@ public class CameraManager : MonoBehaviour
 	public void StopMoveCamera ()
 	{
 		transform.GetComponent<Camera>().fieldOfView = 60f;
-		// Stopping by name only halts coroutines started by name, while MoveCamera starts it by
-		// enumerator.
-		StopCoroutine ("MoveThisCamera");
+		// Stops the very enumerator MoveCamera started; none runs before the first kick.
+		if (moveThisCamera != null)
+			StopCoroutine (moveThisCamera);
 	}
 
 	public void MoveCamera (float moveZ, float rotateX, float cameraSpeed)
 	{
-		StartCoroutine (MoveThisCamera (0.2f, moveZ, rotateX, cameraSpeed));
+		moveThisCamera = MoveThisCamera (0.2f, moveZ, rotateX, cameraSpeed);
+		StartCoroutine (moveThisCamera);
 	}
 
 	IEnumerator MoveThisCamera (float waitTime, float moveZ, float rotateX, float cameraSpeed)

@@ -87,6 +87,9 @@ public class MatchTests : Match
         Assert.True(Kicker.rugbyBall.velocity.y > 12f && Kicker.rugbyBall.velocity.z > 10f);
         Host.Wait(0.5f);
         Assert.True(Find<Camera>("rugbyCamera").fieldOfView < 60f);
+        Find<CameraManager>("rugbyCamera").StopMoveCamera();
+        Host.Wait(0.2f);
+        Assert.Equal(60f, Find<Camera>("rugbyCamera").fieldOfView);
     }
 
     [Fact]

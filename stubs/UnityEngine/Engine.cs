@@ -277,10 +277,10 @@ namespace UnityEngine
             catch (Exception e) { r.done = true; Report(e); }
         }
 
-        internal static void StopRoutines(MonoBehaviour owner, bool invokesToo)
+        internal static void StopRoutines(MonoBehaviour owner, bool invokesToo, IEnumerator only = null)
         {
             foreach (Routine r in routines)
-                if (r.owner == owner && (invokesToo || r.invoke == null)) r.done = true;
+                if (r.owner == owner && (invokesToo || r.invoke == null) && (only == null || r.it == only)) r.done = true;
         }
 
         static bool Due(Routine r)

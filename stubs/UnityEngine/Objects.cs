@@ -113,8 +113,7 @@ namespace UnityEngine
         internal bool _awoken, _started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { Engine.StartRoutine(this, routine, null, 0); return new Coroutine(); }
-        // Unity stops by name only what was started by name; this game starts every coroutine by enumerator.
-        public void StopCoroutine(string methodName) { }
+        public void StopCoroutine(IEnumerator routine) { Engine.StopRoutines(this, false, routine); }
         public void StopAllCoroutines() { Engine.StopRoutines(this, false); }
         public void Invoke(string methodName, float time) { Engine.StartRoutine(this, null, methodName, time); }
     }
