@@ -42,6 +42,7 @@ public class CameraManager : MonoBehaviour
 			Vector3 rotation = Quaternion.LookRotation (targetDirection).eulerAngles;
 			rotation.y = transform.localEulerAngles.y;
 			rotation.z = 0;
+			transform.localEulerAngles = rotation;
 			yield return null;
 		}
 	}
