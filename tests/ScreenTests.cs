@@ -47,6 +47,9 @@ public class ScreenTests : Match
         Host.Click("quitYesButton");
         Assert.Contains("scene 1", Printed);
         Assert.Equal(1f, Time.timeScale);
+        Start(1);
+        Kick();
+        Assert.Contains("sound: kick", Printed);
     }
 
     [Fact]
