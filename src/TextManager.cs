@@ -32,7 +32,7 @@ public class TextManager : MonoBehaviour {
                 break;
             case TextureState.NotBad:
                 textureList[4].SetActive(true);
-                gameAudio.PlaySound(SoundType.BallLost);
+                gameAudio.PlaySound(SoundType.NotBad);
                 break;
             case TextureState.Perfect:
                 textureList[5].SetActive(true);
