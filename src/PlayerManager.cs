@@ -546,9 +546,9 @@ public class PlayerManager : MonoBehaviour {
         rugbyBall.isKinematic = false;
         player.transform.parent = null;
         gameAudio.PlaySound(SoundType.Kick);
-        // Positive quaternion y means euler y is near 0-180, and subtracting 360 gives a large
-        // negative x. Negative turns read as about 343-360 degrees, divided by 3, giving a large
-        // positive x. The aim-to-velocity mapping therefore depends on euler wraparound.
+        // At pitch 350 the quaternion's w is negative, so a positive y is a turn toward -x, read as
+        // about 343-360 degrees: less 360 and halved, it gives a small negative x. A turn toward +x
+        // reads as 0-17 degrees and, divided by 3, gives a small positive x.
         if (rugbyCamera.localRotation.y > 0f)
         {
             rugbyBall.velocity = new Vector3((rugbyCamera.localEulerAngles.y - 360) / 2, forceY, forceZ);
