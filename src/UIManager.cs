@@ -164,9 +164,8 @@ public class UIManager : MonoBehaviour
 	{
 		// The ad is requested before leaving for scene 1, the same scene the menu buttons load.
 		adManager.ShowAd();
-		// QuitClick froze time and raised the screen and button flags, and the flags are static,
-		// so all three are cleared before leaving or the next match could not kick.
-		Time.timeScale = 1f;
+		// QuitClick raised the screen and button flags, which are static, so they are cleared
+		// before leaving or the next match could not kick. The menu resets the frozen time itself.
 		LevelManager.isScreen = LevelManager.isButtonPressed = false;
 		SceneManager.LoadScene(1);
 	}
