@@ -7,10 +7,6 @@ public class CameraManager : MonoBehaviour
 
 	IEnumerator moveThisCamera;
 
-	public CameraManager ()
-	{
-	}
-
 	/// <summary>
 	/// Resets the field of view to 60 before stopping the zoom.
 	/// </summary>
