@@ -16,7 +16,7 @@ public class test : MonoBehaviour
 	{
 		// animation play example
 		if (GUI.Button(new Rect(100f, 30f, 100f, 50f), "Instantiate")) {
-			player = Instantiate(playerPrefab) as Transform;
+			player = Instantiate(playerPrefab);
 			// Each spawn becomes the new target, so the other buttons act on the latest one.
 			PlayAnimation(0);
 		}
