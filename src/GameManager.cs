@@ -285,7 +285,7 @@ public class GameManager : MonoBehaviour
     void GoalScored()
     {
         score.IncreaseScore(comboCount);
-        scoreGUI.text = (score.CurrentScore).ToString();
+        scoreGUI.text = score.CurrentScore.ToString();
     }
 
     /// <summary>
@@ -454,8 +454,8 @@ public class GameManager : MonoBehaviour
         if (RugbyKick.level == 3)
         {
             currentScoreL3.text = scoreGUI.text;
-            sessionL3.text = (sessionCount).ToString();
-            sessionScoreL3.text = ((sessionCount) * 100).ToString();
+            sessionL3.text = sessionCount.ToString();
+            sessionScoreL3.text = (sessionCount * 100).ToString();
             // Totals are rebuilt by parsing label text, so the labels must hold plain integers.
             totalScoreL3.text = (System.Convert.ToInt32(currentScoreL3.text) + System.Convert.ToInt32(sessionScoreL3.text)).ToString();
 
@@ -483,8 +483,8 @@ public class GameManager : MonoBehaviour
 
             // Other levels add 200 per remaining life and 10 per remaining second, e.g. 2 lives
             // and 40 s give 400 + 400.
-            ballBonus.text = ((ballCount * 200)).ToString();
-            currentScore.text = (scoreGUI.text).ToString();
+            ballBonus.text = (ballCount * 200).ToString();
+            currentScore.text = scoreGUI.text;
             // A negative time remainder gives no bonus rather than a penalty.
             if (totalSeconds < 0)
             {
@@ -492,7 +492,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                timeBonus.text = ((totalSeconds) * 10).ToString();
+                timeBonus.text = (totalSeconds * 10).ToString();
             }
 
 

@@ -317,7 +317,7 @@ public class PlayerManager : MonoBehaviour {
 
         // Derived threshold for applying wind, e.g. goal z 40 and ball z 10 give 500/50 = 10, and
         // wind starts after z > 2.5. It divides by zero if the two z values sum to 0.
-        distance = (500) / (goalPost.transform.position.z + rugbyBall.transform.position.z);
+        distance = 500 / (goalPost.transform.position.z + rugbyBall.transform.position.z);
     }
 
     /// <summary>
@@ -415,7 +415,7 @@ public class PlayerManager : MonoBehaviour {
                 {
                     Rect rectLeft = leftButton.GetScreenRect();
                     Rect rectRight = rightButton.GetScreenRect();
-                    if (rectLeft.Contains(Input.GetTouch(i).position) || rectRight.Contains(Input.GetTouch((i)).position))
+                    if (rectLeft.Contains(Input.GetTouch(i).position) || rectRight.Contains(Input.GetTouch(i).position))
                     {
                         LevelManager.isButtonPressed = false;
                     }
