@@ -280,8 +280,8 @@ public class PlayerManager : MonoBehaviour {
         {
             InstantiateScorePoint(RugbyKick.level, gameManager.sessionCount);
             currentScorePoint.transform.parent = goalPost;
-            // Assigning the local position back after reparenting keeps the prefab's own offset,
-            // now relative to the goal post.
+            // Reparenting keeps the point's world position, and assigning its local position back
+            // leaves it there.
             currentScorePoint.transform.localPosition = new Vector3(currentScorePoint.transform.localPosition.x, currentScorePoint.transform.localPosition.y, currentScorePoint.transform.localPosition.z);
         }
 
