@@ -28,7 +28,7 @@ public class LevelManager : MonoBehaviour
 
     void SetCurrentLevelProperties(int level)
     {
-        // Same delays for every level; level 1 and 2 get 0.1 s before the first kick.
+        // Same delays for every level: 0.1 s before the first ball, 2 s before the clock runs.
         startTime = 0.1f;
         startGameTimer = 2f;
 
